@@ -47,7 +47,7 @@ public class AdmobAds : MonoBehaviour
         // Called when an ad request failed to load.
         this.bannerView.OnAdFailedToLoad += new EventHandler<AdFailedToLoadEventArgs>(HandleAdFailedToLoad);
         // Called when an ad is clicked.
-        this.bannerView.OnAdLoaded += new EventHandler<EventArgs>(HandleAdOpened);
+        this.bannerView.OnAdOpening += new EventHandler<EventArgs>(HandleAdOpened);
         // Called when the user returns from the app after an ad click.
         this.bannerView.OnAdClosed += new EventHandler<EventArgs>(HandleAdClosed);
         // Called when the ad click caused the user to leave the application.
