@@ -156,11 +156,16 @@ public class GameTests : IDisposable
     public void MenuAdsStartWithTheSecondLaunch()
     {
         BuildScene();
-        manager.showChartBoostInterstial();
-        Assert.DoesNotContain(UnityAdShown, TakeConsole());
-        Assert.True(LoadPlayerData().isNotFirstTime);
-        PlayerDataController.Instance.playerData.isNotFirstTime = false;
         Assert.False(manager.isMenuAdReadyToShow());
+        Assert.True(LoadPlayerData().isNotFirstTime);
+
+        Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
+        LoadPlayerData();
+        TakeConsole();
+        manager.showChartBoostInterstial();
+        string shown = TakeConsole();
+        Assert.DoesNotContain(UnityAdShown, shown);
+        Assert.DoesNotContain(InterstitialShown, shown);
         Assert.True(LoadPlayerData().isNotFirstTime);
 
         Assert.True(manager.isMenuAdReadyToShow());
