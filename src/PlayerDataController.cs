@@ -6,6 +6,7 @@ public class PlayerDataController : MonoBehaviour
 {
     public static PlayerDataController Instance;
     public PlayerData playerData;
+    static readonly XmlSerializer serializer = new XmlSerializer(typeof(PlayerData));
 
     string FilePath
     {
@@ -20,7 +21,7 @@ public class PlayerDataController : MonoBehaviour
         {
             using (FileStream stream = File.OpenRead(FilePath))
             {
-                playerData = (PlayerData)new XmlSerializer(typeof(PlayerData)).Deserialize(stream);
+                playerData = (PlayerData)serializer.Deserialize(stream);
             }
         }
     }
@@ -29,7 +30,7 @@ public class PlayerDataController : MonoBehaviour
     {
         using (FileStream stream = File.Create(FilePath))
         {
-            new XmlSerializer(typeof(PlayerData)).Serialize(stream, playerData);
+            serializer.Serialize(stream, playerData);
         }
     }
 }
