@@ -104,19 +104,23 @@ public class AdmobAds : MonoBehaviour
             string adUnitId = "unexpected_platform";
 #endif
 
-        rewardBasedVideo = RewardBasedVideoAd.Instance;
-        // Called when an ad request has successfully loaded.
-        rewardBasedVideo.OnAdLoaded += (sender, args) => HandleVideoAdLoaded(sender, args);
-        // Called when an ad request failed to load.
-        rewardBasedVideo.OnAdFailedToLoad += HandleAdFailedToLoad;
-        // Called when an ad is shown.
-        rewardBasedVideo.OnAdOpening += HandleAdOpened;
-        // Called when the ad is closed.
-        rewardBasedVideo.OnAdClosed += (sender, args) => HandleVideoAdClosed(sender, args);
-        // Called when the ad click caused the user to leave the application.
-        rewardBasedVideo.OnAdLeavingApplication += HandleAdLeftApplication;
-        // Called when the user should be rewarded for watching a video.
-        rewardBasedVideo.OnAdRewarded += (sender, args) => HandleRewardBasedVideoRewarded(sender, args);
+        // The video ad is one for the whole app: its handlers are added with the first request only.
+        if (rewardBasedVideo == null)
+        {
+            rewardBasedVideo = RewardBasedVideoAd.Instance;
+            // Called when an ad request has successfully loaded.
+            rewardBasedVideo.OnAdLoaded += (sender, args) => HandleVideoAdLoaded(sender, args);
+            // Called when an ad request failed to load.
+            rewardBasedVideo.OnAdFailedToLoad += HandleAdFailedToLoad;
+            // Called when an ad is shown.
+            rewardBasedVideo.OnAdOpening += HandleAdOpened;
+            // Called when the ad is closed.
+            rewardBasedVideo.OnAdClosed += (sender, args) => HandleVideoAdClosed(sender, args);
+            // Called when the ad click caused the user to leave the application.
+            rewardBasedVideo.OnAdLeavingApplication += HandleAdLeftApplication;
+            // Called when the user should be rewarded for watching a video.
+            rewardBasedVideo.OnAdRewarded += (sender, args) => HandleRewardBasedVideoRewarded(sender, args);
+        }
         // Create an empty ad request.
         AdRequest request = new AdRequest.Builder().AddTestDevice("TEST_DEVICE_ID") .Build();
         // Load the rewarded video ad with the request.

@@ -120,6 +120,8 @@ public class GameTests : IDisposable
     {
         BuildScene();
         AdsManager.isUnLockLevel = unlockLevel;
+        // Requested twice, as a second video in a session is: one watched video still pays once.
+        admob.RequestVideoAd();
         admob.RequestVideoAd();
         Assert.True(admob.IsVideoAvailable());
         admob.showVideoAd();
