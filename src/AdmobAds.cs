@@ -72,6 +72,11 @@ public class AdmobAds : MonoBehaviour
             string adUnitId = "unexpected_platform";
         #endif
 
+        // The interstitial before this one is done with: release it.
+        if (interstitial != null)
+        {
+            interstitial.Destroy();
+        }
         interstitial = new InterstitialAd(adUnitId);
 
         // Called when an ad request has successfully loaded.

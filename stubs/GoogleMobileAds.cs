@@ -134,6 +134,12 @@ namespace GoogleMobileAds.Api
             Play(null);
             loaded = false;
         }
+
+        // Nothing native to release here: a destroyed interstitial is no longer loaded.
+        public void Destroy()
+        {
+            loaded = false;
+        }
     }
 
     public class RewardBasedVideoAd : Ad
