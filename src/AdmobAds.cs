@@ -53,7 +53,7 @@ public class AdmobAds : MonoBehaviour
         // Called when the ad click caused the user to leave the application.
         this.bannerView.OnAdLeavingApplication += new EventHandler<EventArgs>(HandleAdLeftApplication);
         // Create an empty ad request.
-        AdRequest request = new AdRequest.Builder().Build(); ;
+        AdRequest request = new AdRequest.Builder().Build();
         // Load the banner with the request.
         bannerView.LoadAd(request);
     }
